@@ -3,6 +3,19 @@ using UnityEngine;
 
 [Serializable]
 public partial class Globals : MonoBehaviour {
+    public static int Power;
+    public static int PowerRight;
+    public static int PowerSet;
+    public static int PowerSetRight;
+    public static int Player1Score;
+    public static int Player2Score;
+    public static int RunningScore;
+    public static int HolePassed;
+    public static int MoveMan;
+    public static int Out;
+    public static int ChangeFollow;
+    public static string Par;
+
     public Globals() {
     }
 
