@@ -18,8 +18,8 @@ public class GameTests {
     static void AssertPushedAlong(string ball, string arrow) {
         Assert.Equal(At(arrow), At(ball));
         var a = Angle(arrow) * Math.PI / 180;
-        Assert.Equal(190 * 100 / 60.0 * Math.Cos(a), Get<Rigidbody2D>(ball).velocity.x, 1);
-        Assert.Equal(190 * 100 / 60.0 * Math.Sin(a), Get<Rigidbody2D>(ball).velocity.y, 1);
+        Assert.Equal(190 * 100 * 0.02 * Math.Cos(a), Get<Rigidbody2D>(ball).velocity.x, 1);
+        Assert.Equal(190 * 100 * 0.02 * Math.Sin(a), Get<Rigidbody2D>(ball).velocity.y, 1);
     }
 
     [Fact]
@@ -69,7 +69,9 @@ public class GameTests {
         Assert.Equal(0, Get<Rigidbody2D>("LeftPlayerBody").gravityScale);
         Host.Do("wait 0.1");
         Assert.Null(Any("Ball"));
+        Time.deltaTime = 0.05f;
         Host.Do("wait 0.1");
+        Time.deltaTime = 1f / 60;
         AssertPushedAlong("Ball", "Arrow");
         Host.Do("wait 0.5");
         Assert.Equal(new Vector3(-5.85f, -4), At("PowerBar"));
@@ -88,6 +90,9 @@ public class GameTests {
         Assert.Equal(new Vector3(2.5f, -2), At("Arrow"));
         Assert.True(Any("Ball") == null && Shown("Putt") && Shown("Arrow") && Shown("PowerBits") && Get<BoxCollider2D>("LeftPlayerBody").enabled);
         Assert.Equal(1, Get<Rigidbody2D>("LeftPlayerBody").gravityScale);
+        Host.Do("click Putt");
+        Host.Do("wait 0.3");
+        Assert.NotNull(Any("Ball"));
     }
 
     [Fact]
@@ -108,8 +113,9 @@ public class GameTests {
         Assert.Equal(0, Globals.HolePassed);
         Host.Do("trigger Ball Hole");
         Assert.True(hole.destroyed);
-        Assert.Equal(1, Globals.RunningScore);
         Assert.Equal(2, Application.loadedLevel);
+        Host.Do("wait 0.02");
+        Assert.Equal(1, Globals.RunningScore);
     }
 
     [Fact]

@@ -41,8 +41,8 @@ public class GameManager : MonoBehaviour {
 	public GameObject Body;
 		
 		/// <summary>
-		/// Resets the shared statics on every scene load, since they persist across scenes; Par is
-		/// restored to 3 until SetPar overrides it.
+		/// Resets the shared statics on every scene load, since they persist across scenes, but keeps
+		/// RunningScore for the next hole; Par is restored to 3 until SetPar overrides it.
 		/// </summary>
 		public void Start (){
 			Globals.Player1Score = 0;
@@ -56,7 +56,6 @@ public class GameManager : MonoBehaviour {
 			Globals.HolePassed = 0;
 			
 			Globals.MoveMan = 0;
-			Globals.RunningScore = 0;
 			Globals.Out = 0;
 			Globals.ChangeFollow = 0;
 			Globals.Par = "3";

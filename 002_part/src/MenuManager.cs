@@ -6,9 +6,10 @@ public class MenuManager : MonoBehaviour {
 	
 	
 	/// <summary>
-	/// Starts play on the scene named "L1".
+	/// Starts a new game, with no strokes carried, on the scene named "L1".
 	/// </summary>
 	public void PlayPress (){
+		Globals.RunningScore = 0;
 		Application.LoadLevel("L1");
 		
 	}

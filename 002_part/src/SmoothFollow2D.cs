@@ -21,6 +21,8 @@ public class SmoothFollow2D : MonoBehaviour {
 		
 		if (Globals.ChangeFollow == 1){target = GameObject.FindGameObjectWithTag ("Ball1");}
 		
+		if (target == null){return;}
+		
 		// X and Y are damped separately, each keeping its own velocity between frames.
 		var x = Mathf.SmoothDamp(thisTransform.position.x, target.transform.position.x, ref velocity.x, smoothTime);
 		var position = thisTransform.position;

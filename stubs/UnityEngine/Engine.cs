@@ -98,7 +98,7 @@ public class WaitForSeconds {
 }
 
 public static class Time {
-    public static float deltaTime = 1f / 60, time;
+    public static float deltaTime = 1f / 60, fixedDeltaTime = 0.02f, time;
 }
 
 public static class Application {
@@ -138,7 +138,7 @@ public static class Engine {
         Time.time += Time.deltaTime;
         var live = objects.Where(g => g.activeSelf).SelectMany(g => g.components.OfType<MonoBehaviour>()).ToArray();
         foreach (var b in live) if (!b.started && !b.gameObject.destroyed) { b.started = true; b.Send("Start", null); }
-        foreach (var b in live) if (b.gameObject.activeSelf && !b.gameObject.destroyed) b.Send("Update", null);
+        foreach (var b in live) if (b.enabled && b.gameObject.activeSelf && !b.gameObject.destroyed) b.Send("Update", null);
         foreach (var r in routines.ToArray()) {
             if (r.owner.gameObject.destroyed) routines.Remove(r);
             else if (Time.time >= r.at) {
