@@ -85,7 +85,7 @@ public static class Host {
         gm.Arrow = Solid("Arrow", -4.5f, -1.5f, parent: gm.Player);
         gm.Arrow.AddComponent<RotateArrowLeft>();
         gm.PowerBits = Make("PowerBits", -4.8f, -4);
-        var left = Make("Golfer", -5, -2, parent: gm.Player).AddComponent<e>();
+        var left = Make("Golfer", -5, -2, parent: gm.Player).AddComponent<HitBall>();
         left.gameObject.AddComponent<AudioSource>();
         left.Ball1 = Prefab("Ball", "Ball1");
         left.Ball1.AddComponent<Ball>();

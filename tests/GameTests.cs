@@ -195,7 +195,7 @@ public class GameTests {
         Play("click Putt", "press Putt", "trigger Hole Nowhere", "jump");
         Application.LoadLevel("L9");
         Host.Do("wait 0.02");
-        Assert.Equal(0, Get<e>("Golfer").MoveBar);
+        Assert.Equal(0, Get<HitBall>("Golfer").MoveBar);
         Assert.Equal(1, Application.loadedLevel);
         foreach (var m in new[] { "open market://details?id=", "Putt is hidden", "no object Nowhere", "unknown command jump", "not in the build list" })
             Assert.Contains(m, shown.ToString());

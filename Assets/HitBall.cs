@@ -1,7 +1,7 @@
 using UnityEngine; 
 using System.Collections;
  [System.Serializable]
-public class e : MonoBehaviour {
+public class HitBall : MonoBehaviour {
 	public GameObject Ball1;
 	
 	public GameObject ArrowLeft;
