@@ -105,7 +105,7 @@ public void LeftButtonUp (){
 public  IEnumerator ResetGolfer (){
 yield return new WaitForSeconds(0.15f); 
 		//BALL 1
-			var BallLeft = (GameObject)Instantiate(Ball1,ArrowLeft.transform.position,ArrowLeft.transform.rotation);
+			var BallLeft = Instantiate(Ball1,ArrowLeft.transform.position,ArrowLeft.transform.rotation);
 			
 			BallLeft.transform.rotation = ArrowLeft.transform.rotation;
 

@@ -77,7 +77,7 @@ public void LeftButtonUp (){
 	public  IEnumerator ResetGolfer (){
 yield return new WaitForSeconds(0.15f); 
 		//BALL 1
-			var BallLeft = (GameObject)Instantiate(Ball1,ArrowLeft.transform.position,ArrowLeft.transform.rotation);
+			Instantiate(Ball1,ArrowLeft.transform.position,ArrowLeft.transform.rotation);
 
 yield return new WaitForSeconds(0.5f); 
 

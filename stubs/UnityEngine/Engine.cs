@@ -12,14 +12,14 @@ public class Object {
         if (obj is GameObject g) { g.destroyed = true; Engine.objects.Remove(g); }
     }
 
-    public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) {
-        var o = (GameObject)original;
+    public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object {
+        var o = original as GameObject;
         var g = new GameObject(o.name) { tag = o.tag };
         foreach (var c in o.components.Skip(1)) g.Add((Component)c.MemberwiseClone());
         g.transform.position = position;
         g.transform.rotation = rotation;
         g.SendMessage("Awake");
-        return g;
+        return g as T;
     }
 
     public static void DontDestroyOnLoad(Object target) => ((GameObject)target).kept = true;
