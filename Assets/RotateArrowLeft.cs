@@ -10,5 +10,5 @@ public void OnTriggerEnter2D (Collider2D thing){if (thing.tag == "top"){directio
 /// Swings 2 degrees per frame while PowerSet is 0, so the arrow freezes once charging starts; "top"
 /// and "bottom" triggers flip the direction.
 /// </summary>
-public void Update (){if (direction == 0 && Globals.PowerSet == 0){transform.Rotate (Vector3.forward * 1 * 2);}if (direction == 1 && Globals.PowerSet == 0){transform.Rotate(-Vector3.forward * 1 * 2);}}
+public void Update (){if (direction == 0 && Globals.PowerSet == 0){transform.Rotate (Vector3.forward * 2);}if (direction == 1 && Globals.PowerSet == 0){transform.Rotate(-Vector3.forward * 2);}}
 }

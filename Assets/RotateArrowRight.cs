@@ -7,5 +7,5 @@ public class RotateArrowRight : MonoBehaviour {
 /// <summary>
 /// Rotation signs are mirrored from the left arrow; it freezes while PowerSetRight is nonzero.
 /// </summary>
-public void Update (){if (direction == 1 && Globals.PowerSetRight == 0){transform.Rotate (Vector3.forward * 1 * 2);};if (direction == 0 && Globals.PowerSetRight == 0){transform.Rotate(-Vector3.forward * 1 * 2);};}
+public void Update (){if (direction == 1 && Globals.PowerSetRight == 0){transform.Rotate (Vector3.forward * 2);};if (direction == 0 && Globals.PowerSetRight == 0){transform.Rotate(-Vector3.forward * 2);};}
 }
