@@ -11,9 +11,9 @@ public class Wrap : MonoBehaviour {
 	public void Awake (){
 		//WRAP
 		var screenBounds = Camera.main.ScreenToWorldPoint(new Vector3(0, 0, Camera.main.transform.position.y));
-		wrap = new Vector3(screenBounds.x - 1.5f, screenBounds.z - 1.5f);
+		wrap = new Vector2(screenBounds.x - 1.5f, screenBounds.z - 1.5f);
 		var screenBounds2 = Camera.main.ScreenToWorldPoint(new Vector3(Screen.width , Screen.height, Camera.main.transform.position.y));
-		wrapMax = new Vector3(screenBounds2.x + 1.5f, screenBounds2.z + 1.5f);
+		wrapMax = new Vector2(screenBounds2.x + 1.5f, screenBounds2.z + 1.5f);
 	}
 	
 	/// <summary>
