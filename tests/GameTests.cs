@@ -18,8 +18,8 @@ public class GameTests {
     static void AssertPushedAlong(string ball, string arrow) {
         Assert.Equal(At(arrow), At(ball));
         var a = Angle(arrow) * Math.PI / 180;
-        Assert.Equal(190 * 100 * 0.02 * Math.Cos(a), Get<Rigidbody2D>(ball).velocity.x, 1);
-        Assert.Equal(190 * 100 * 0.02 * Math.Sin(a), Get<Rigidbody2D>(ball).velocity.y, 1);
+        Assert.Equal(190 * 100 * Time.fixedDeltaTime * Math.Cos(a), Get<Rigidbody2D>(ball).velocity.x, 1);
+        Assert.Equal(190 * 100 * Time.fixedDeltaTime * Math.Sin(a), Get<Rigidbody2D>(ball).velocity.y, 1);
     }
 
     [Fact]
